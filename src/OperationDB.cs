@@ -3,7 +3,7 @@ using MySql.Data.MySqlClient;
 
 namespace OperationDB
 {
-    public class OperationDB
+    public partial class OperationDB
     {
         public static bool CheckVersion()
         {
@@ -12,13 +12,11 @@ namespace OperationDB
 
         private bool checkDB(MySQLManager.ConnectionInfo info)
         {
-            MySQLManager.MySQLCommand cmd = new MySQLManager.MySQLCommand();
-
             try
             {
                 // A reachable server returns false after the license check; an unreachable one
                 // returns true, so true means setup is still needed.
-                if (cmd.checkConnectDb(info))
+                if (checkConnectDb(info))
                 {
                     //Check for standalone trial Demo key.
                     this.RegistryInfo(info);
@@ -69,7 +67,7 @@ namespace OperationDB
         }
         private string getStringConnection(MySQLManager.ConnectionInfo connectInfo)
         {
-            throw new Exception("The method or operation is not implemented.");
+            return connectInfo.GetConnectionString();
         }
         private void RegistryInfo(MySQLManager.ConnectionInfo info)
         {

@@ -1,0 +1,8 @@
+using System;
+
+namespace MySQLManager
+{
+    public class MySQLManagerException : Exception
+    {
+    }
+}

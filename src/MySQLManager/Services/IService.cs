@@ -1,0 +1,8 @@
+namespace MySQLManager.Services
+{
+    public interface IService
+    {
+        string SelectLicenseKey();
+        void InsertLicenseKey(string licenseKey);
+    }
+}
