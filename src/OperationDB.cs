@@ -39,7 +39,7 @@ namespace OperationDB
 
         public bool checkConnectDb(MySQLManager.ConnectionInfo connectInfo)
         {
-            bool flag = false;
+            bool connected = false;
             try
             {
                 // Get stringConnection
@@ -50,9 +50,9 @@ namespace OperationDB
                 // The connection counts as usable when Open returns and the state is neither
                 // Closed nor Broken.
                 if (connection.State == System.Data.ConnectionState.Closed || connection.State == System.Data.ConnectionState.Broken)
-                    flag = false;
+                    connected = false;
                 else
-                    flag = true;
+                    connected = true;
                 // Close Connection
                 connection.Close();
             }
@@ -63,7 +63,7 @@ namespace OperationDB
                 // Rethrowing keeps the MySqlException type, so checkDB can still catch it.
                 throw e;
             }
-            return flag;
+            return connected;
         }
         private string getStringConnection(MySQLManager.ConnectionInfo connectInfo)
         {
